@@ -1,0 +1,75 @@
+using UnityEngine;
+
+public class bottle2 : MonoBehaviour
+{
+	
+	
+	static public int numcountries = 6;
+	/// <summary>
+	/// Each of the 6 styles gets one sixth of the animation. Style 5 starts at 0.001 + 5/6, about
+	/// 0.834.
+	/// </summary>
+	static public float count = 1.0F / numcountries;
+	static public int[] stylelist = new int[]{0,1,5,2,0,4};
+	
+	public float localpx;
+	public Animator animator;
+	static public int type;
+	public float numf;
+	static public int test;
+	
+	void Start()
+	{
+		localpx = transform.localPosition.x ;
+		animator.speed = 0;
+		animator = GetComponent("Animator") as Animator;
+	}
+	
+	
+	void showbottle ()
+	{
+		
+		
+		if (bottle.type==1)
+		{
+
+			float bvar;
+			
+			bvar = localpx;
+			transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
+		
+			// type is offset by 123 to index stylelist, so it must lie in 123 to 128.
+			test = type-123;
+
+			numf = 0.001F+(count * stylelist[test]);
+			// Jumps straight to the style's point in the animation.
+			animator.CrossFade(0, 0, 0, numf);
+			
+			print ("type: "+type);
+		}else
+		{
+			
+			float bvar;
+			
+			bvar = -1000;
+			transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
+
+		}
+
+	}
+	
+	
+	void Update ()
+	{
+		
+		float bvar;
+		
+		bvar = -1000;
+		transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
+			
+		if (bottle.show == 2)
+		showbottle();
+		
+	}
+	
+}

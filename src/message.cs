@@ -1,0 +1,46 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Always drawn at its original x after the first frame; text starts empty and is filled elsewhere
+/// through the static fields.
+/// </summary>
+[System.Serializable]
+public class message : MonoBehaviour
+{
+	public object localpx;
+	
+	[NonSerialized]
+	public static string tests1;
+	
+	[NonSerialized]
+	public static string tests2;
+	
+	public virtual void  Start()
+	{
+		// Scales font with screen height: 9 at 400 px, so 800 px gives 18.
+		guiText.fontSize = Mathf.RoundToInt(9 * Screen.height / 400f);
+		localpx = transform.localPosition.x;
+		
+		var
+		x = (-1000);
+		var lPosition = transform.localPosition;
+		var
+		_0 = (lPosition.x = x);
+		transform.localPosition = lPosition;
+		guiText.text = string.Empty;
+		tests1 = string.Empty;
+		tests2 = string.Empty;
+	}
+	
+	public virtual void  Update()
+	{
+		var
+		x = localpx;
+		var lPosition = transform.localPosition;
+		var
+		_0 = (lPosition.x = RuntimeServices.UnboxSingle(x));
+		transform.localPosition = lPosition;
+	}
+}

@@ -1,0 +1,100 @@
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+/// <summary>
+/// Minimal tag reader: splits the raw text on literal &lt;tag&gt; and &lt;/tag&gt; strings, so
+/// attributes, nesting of the same tag and self-closing tags are not handled.
+/// </summary>
+[System.Serializable]
+public class parseXml
+{
+	public string xml; //# as string
+	public Array data; //# as Array
+	public int rockets; //# as int
+	
+	public parseXml(string xm, bool cleanup)
+	{
+		
+		string
+		tmp = (string.Empty);
+		if (cleanup) {
+			var
+			array = xm.Split(new []{System.Convert.ToChar(string.Empty)});
+			var key = 0;
+			for (var x = ((System.Array)(array)).Length; key < x; key++)
+				tmp = RuntimeServices.op_Addition(tmp, array[key]);
+		}
+		// Overwrites the cleanup result, so the stored text is always the input unchanged.
+		tmp = xm;
+		this.xml = System.Convert.ToString(tmp);
+	}
+
+	/// <summary>
+	/// Returns the number of &lt;tag&gt; openings; text with none gives 0.
+	/// </summary>
+	public 	virtual  int count(string tag)
+	{
+		var
+		array = xml.Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("<", tag), ">")}, System.StringSplitOptions.None);
+		var
+		array2 = new Array();
+		var i = 1;
+		for (var length = Extensions.get_length(((System.Array)(array))); i < length; i++) {
+			var
+			array3 = array[1].Split(new [] {RuntimeServices.op_Addition(RuntimeServices.op_Addition("</", tag), ">")}, System.StringSplitOptions.None);
+			array2.Push(((object)array3[0]));
+		}
+		return array2.length;
+	}
+
+	/// <summary>
+	/// Returns the body of the index-th &lt;tag&gt;, counting from 0; out-of-range index fails on
+	/// lookup.
+	/// </summary>
+	public 	virtual  object tagContent(string tag, int index)
+	{
+		var
+		array = xml.Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("<", tag), ">")}, System.StringSplitOptions.None);
+		var
+		array2 = new Array();
+		var i = 1;
+		// Piece 0 is the text before the first tag, so pieces start at 1.
+		for (var length = Extensions.get_length(((System.Array)(array))); i < length; i++) {
+			var
+			array3 = array[i].Split(new [] {RuntimeServices.op_Addition(RuntimeServices.op_Addition("</", tag), ">")}, System.StringSplitOptions.None); //# as string[]
+			array2.Push(((object)array3[0]));
+		}
+		return array2[index];
+	}
+
+	/// <summary>
+	/// Returns the first &lt;child&gt; body inside the chosen tag. Throws if that child is absent,
+	/// since piece 1 of the split is read.
+	/// </summary>
+	public virtual string getChildOf(string tag, int index, string child, int counter)
+	{
+		var
+		array = xml.Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("<", tag), ">")}, System.StringSplitOptions.None);
+		var
+		array2 = new Array();
+		for (var i = 1; i < Extensions.get_length(((System.Array)(array))); i++) {
+			var
+			array3 = array[counter + 1].Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("</", tag), ">")}, System.StringSplitOptions.None);
+			array2.Push(((object)array3[0]));
+		}
+
+		var
+		_ = array2[index];
+		if (!(_ is string))
+			_ = RuntimeServices.Coerce((object)_, typeof(string));
+		var
+		text = (string)_;
+		var
+		array4 = text.Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("<", child), ">")}, System.StringSplitOptions.None);
+		var
+		array5 = array4[1].Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("</", child), ">")}, System.StringSplitOptions.None);
+		var
+		text2 = (array5[0]);
+		return text2;
+	}
+}

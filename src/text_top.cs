@@ -1,0 +1,58 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Header whose animation frame is picked from GM.topmessagetype; each type takes 1/12 of the clip.
+/// </summary>
+[System.Serializable]
+public class text_top : MonoBehaviour
+{
+	[NonSerialized]
+	public static int numcountries = 12; //# as int
+	
+	[NonSerialized]
+	public static float count = 1f / numcountries; //# as single
+	public Animator animator; //# as Animator
+	public float numf; //# as single
+	public object localpx;
+	
+	public virtual void  Start()
+	{
+		// Sets speed on the animator assigned in the inspector before re-fetching it, so that
+		// field must already be set.
+		animator.speed = 0; //# as single
+		animator = (Animator) GetComponent("Animator");
+		localpx = transform.localPosition.x;
+		
+		var
+		x = (-1000);
+		var lPosition = transform.localPosition;
+		var
+		_0 = (lPosition.x = x);
+		transform.localPosition = lPosition;
+	}
+	
+	public virtual void  Update()
+	{
+		if (GM.level != 0) {
+			// Normalized time; e.g. type 3 gives 0.001 + 3/12 = 0.251. The 0.001 offset keeps it
+			// just inside the slot.
+			numf = 0.001f + count * GM.topmessagetype;
+			animator.CrossFade(0, 0, 0, numf);
+			var
+			x = localpx;
+			var lPosition = transform.localPosition;
+			var
+			_0 = (lPosition.x = RuntimeServices.UnboxSingle(x));
+			transform.localPosition = lPosition;
+		} else {
+			var
+			x = (-1000);
+			var lPosition = transform.localPosition;
+			var
+			_0 = (lPosition.x = x);
+			transform.localPosition = lPosition;
+		}
+	}
+}
