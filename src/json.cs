@@ -224,9 +224,8 @@ public class json : MonoBehaviour {
 			temp1=Pname.ToString();
 			// The node's string form is quoted, so the first and last characters are removed.
 			description_url=temp1.Substring(1,temp1.Length-2);
-			// This coroutine runs alongside the page fetch, and its bottle_type result is read
-			// only after the page request has been yielded on.
-			StartCoroutine(GetDescription2a());
+			// Waits for this coroutine, so its bottle_type result is this wine's when the page is read.
+			yield return StartCoroutine(GetDescription2a());
 			
 			
 			
@@ -523,7 +522,7 @@ public class json : MonoBehaviour {
 	public void Start ()
 	{
 		// Sets the record count that every writer here uses as its loop bound.
-		GM.maxwines=8399;		
+		GM.maxwines=24;		
 	}
 	 
 

@@ -442,6 +442,7 @@ public class list : MonoBehaviour
 			testline = GM.tests;
 			j = 0;
 			if (tested == 0) { 	// no prev search
+				clearselected();	// prev stale values
 				i = 0;
 				while (i != GM.maxwines) { 	// search all wines for partial match
 
@@ -508,7 +509,7 @@ public class list : MonoBehaviour
 			j = 0;
 			i = 0;
 			while (i != 10) { 		// show 10 items
-				if ((i + GM.scrollval + 1) < 68) {		// prevent reading over end
+				if ((i + GM.scrollval + 1) < 15) {		// prevent reading over end
 					test = Lines6[i + GM.scrollval].Split("^"[0]);
 					GUI.Label(new Rect(startx * (screenwoffset / (widthoffset * 1.0f)), 44 * screenhoffset / (heightoffset * 1.0f) + (j * 34 * screenhoffset / (heightoffset * 1.0f)), 380 * screenwoffset / (widthoffset * 1.0f), 34 * screenhoffset / (heightoffset * 1.0f)), test[0], customButton);	
 					// The slot holds the id from column 1, which the next level compares with
@@ -554,7 +555,7 @@ public class list : MonoBehaviour
 			j = 0;
 			i = 0;
 			while (i != 10) { 		// show 10 items
-				if ((i + GM.scrollval + 1) < 2900) {		// prevent reading over end
+				if ((i + GM.scrollval + 1) < 21) {		// prevent reading over end
 					test = Lines7[i + GM.scrollval].Split("^"[0]);
 					GUI.Label(new Rect(startx * (screenwoffset / (widthoffset * 1.0f)), 44 * screenhoffset / (heightoffset * 1.0f) + (j * 34 * screenhoffset / (heightoffset * 1.0f)), 380 * screenwoffset / (widthoffset * 1.0f), 34 * screenhoffset / (heightoffset * 1.0f)), test[0], customButton);	
 					// The slot holds the vineyard id, which is compared with field 9 of each wine.
@@ -674,7 +675,7 @@ public class list : MonoBehaviour
 			j = 0;
 			i = 0;
 			while (i != 10) { 		// show 10 items
-				if ((i + GM.scrollval + 1) < 22) {		// prevent reading over end
+				if ((i + GM.scrollval + 1) < 14) {		// prevent reading over end
 					test = Lines8[i + GM.scrollval].Split("^"[0]);
 					GUI.Label(new Rect(startx * (screenwoffset / (widthoffset * 1.0f)), 44 * screenhoffset / (heightoffset * 1.0f) + (j * 34 * screenhoffset / (heightoffset * 1.0f)), 380 * screenwoffset / (widthoffset * 1.0f), 34 * screenhoffset / (heightoffset * 1.0f)), test[0], customButton);	
 					// The slot holds the region id, which is compared with field 7 of each wine.
@@ -718,7 +719,7 @@ public class list : MonoBehaviour
 			GUI.Label(new Rect((startx + 240) * (screenwoffset / (widthoffset * 1.0f)), 24 * screenhoffset / (heightoffset * 1.0f) + (j * 34 * screenhoffset / (heightoffset * 1.0f)), 380 * screenwoffset / (widthoffset * 1.0f), 14 * screenhoffset / (heightoffset * 1.0f)), "Example Wine", customButton);
 			i = 0;
 			while (i != 10) { 		// show 10 items
-				if ((i + GM.scrollval + 1) < 33) {		// prevent reading over end
+				if ((i + GM.scrollval + 1) < 12) {		// prevent reading over end
 					test = Lines3[i + GM.scrollval].Split("^"[0]);
 					GUI.Label(new Rect(startx * (screenwoffset / (widthoffset * 1.0f)), 44 * screenhoffset / (heightoffset * 1.0f) + (j * 34 * screenhoffset / (heightoffset * 1.0f)), 380 * screenwoffset / (widthoffset * 1.0f), 34 * screenhoffset / (heightoffset * 1.0f)), test[0] + " " + test[1], customButton);
 					// The vintage year itself is the key stored for the slot.
@@ -773,7 +774,7 @@ public class list : MonoBehaviour
 			GUI.Label(new Rect((startx + 240) * (screenwoffset / (widthoffset * 1.0f)), 24 * screenhoffset / (heightoffset * 1.0f) + (j * 34 * screenhoffset / (heightoffset * 1.0f)), 380 * screenwoffset / (widthoffset * 1.0f), 14 * screenhoffset / (heightoffset * 1.0f)), "Example Wine", customButton);
 			i = 0;
 			while (i != 10) { 		// show 10 items
-				if ((i + GM.scrollval + 1) < 17) {		// prevent reading over end
+				if ((i + GM.scrollval + 1) < 13) {		// prevent reading over end
 					test = Lines4[i + GM.scrollval].Split("^"[0]);
 					GUI.Label(new Rect(startx * (screenwoffset / (widthoffset * 1.0f)), 44 * screenhoffset / (heightoffset * 1.0f) + (j * 34 * screenhoffset / (heightoffset * 1.0f)), 380 * screenwoffset / (widthoffset * 1.0f), 34 * screenhoffset / (heightoffset * 1.0f)), "Highest Rating: " + test[0] + "\n" + test[1], customButton);
 					// The rating value itself is the key stored for the slot.

@@ -50,22 +50,22 @@ public class nextbutton : MonoBehaviour
 		// Per-screen item totals override GM.maxwines; level 12 adds 2 to the favourite count.
 		max = GM.maxwines;
 		if (GM.level == 6) {
-			max = 54;
+			max = 16;
 		}
 		if (GM.level == 8) {
-			max = 1425;
+			max = 22;
 		}
 		if (GM.level == 12) {
 			max = GM.numfavs + 2;
 		}
 		if (GM.level == 17) {
-			max = 34;
+			max = 13;
 		}
 		if (GM.level == 15) {
-			max = 23;
+			max = 15;
 		}
 		if (GM.level == 19) {
-			max = 18;
+			max = 14;
 		}
 		if (mouse == 1) {
 			if (mousetimer > 0) {
