@@ -8,6 +8,7 @@ public class delete : MonoBehaviour
 	public int dodelete;
 	public int dodeleteall;
 	public int i;
+	static public int slot;
 	public int type;
 	public object localpx;
 	static public float screenwidth;
@@ -117,6 +118,7 @@ public class delete : MonoBehaviour
 					if (object.Equals(GM.favs[i], list.selectionfinal+1))
 						{
 							show = 1;
+							slot = i;
 						}
 					}
 				}
@@ -151,7 +153,7 @@ public class delete : MonoBehaviour
 			dodelete = 0;
 			// Removing an entry shifts later entries down one. Slot 99 is then reset to 0 so all
 			// 100 slots can be rewritten.
-			GM.favs.RemoveAt(list.selection_index2);
+			GM.favs.RemoveAt(slot);
 
 			GM.favs[99] = 0;
 		
@@ -173,7 +175,7 @@ public class delete : MonoBehaviour
 			for (i=0;i!=100;i++)
 			{
 				PlayerPrefs.SetInt("favs"+i,0);
-				GM.favs[i] = -1;
+				GM.favs[i] = 0;
 			}
 			
 			PlayerPrefs.SetInt("numfavs",0);

@@ -156,6 +156,7 @@ public class list : MonoBehaviour
 			i = k;		// skip to correct location based on scroll
 			while (i != k + l) {
 
+				test = Lines2[(int)(selected[i])].Split("^"[0]);
 				extrastring = "";
 				if (GM.level == 11) {
 					extrastring = "   $" + test[12];
@@ -166,7 +167,6 @@ public class list : MonoBehaviour
 				if (GM.level == 20) {
 					extrastring = "   Rating:" + test[11];
 				}
-				test = Lines2[(int)(selected[i])].Split("^"[0]);
 
 				GUI.Label(new Rect(startx * (screenwoffset / (widthoffset * 1.0f)), 40 * screenhoffset / (heightoffset * 1.0f) + (j * 34 * screenhoffset / (heightoffset * 1.0f)), 380 * screenwoffset / (widthoffset * 1.0f), 34 * screenhoffset / (heightoffset * 1.0f)), test[0] + "\n"+test[2] + extrastring, customButton);	
 				// Records which wine row sits in on-screen slot j, so a tap on that box can be
@@ -196,7 +196,10 @@ public class list : MonoBehaviour
 				// found".
 				selectionfinal = -1;
 			}
+			// As for a row tap, the page fetches this wine's description and picture.
+			descdid = 0;
 			bottle.show = 1;
+			bottle.shown = 0;
 		}
 	}
 

@@ -17,14 +17,7 @@ public class parseXml
 		
 		string
 		tmp = (string.Empty);
-		if (cleanup) {
-			var
-			array = xm.Split(new []{System.Convert.ToChar(string.Empty)});
-			var key = 0;
-			for (var x = ((System.Array)(array)).Length; key < x; key++)
-				tmp = RuntimeServices.op_Addition(tmp, array[key]);
-		}
-		// Overwrites the cleanup result, so the stored text is always the input unchanged.
+		// The stored text is always the input unchanged, with or without cleanup.
 		tmp = xm;
 		this.xml = System.Convert.ToString(tmp);
 	}

@@ -40,7 +40,9 @@ public static class App
 	/// </summary>
 	public static string Do(params string[] commands)
 	{
-		return commands.Select(Program.Do).Last();
+		var screen = "";
+		foreach (var command in commands) screen = Program.Do(command);
+		return screen;
 	}
 
 	public static string[] Labels(string screen)

@@ -12,6 +12,7 @@ public class PartsTests
 		Assert.Equal(0, xml.count("glass"));
 		Assert.Equal("<name>B</name><year>2012</year>", xml.tagContent("wine", 1));
 		Assert.Equal("2012", xml.getChildOf("wine", 0, "year", 1));
+		Assert.Equal(text, new parseXml(text, true).xml);
 	}
 
 	[Fact]
