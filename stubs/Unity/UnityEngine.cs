@@ -160,7 +160,7 @@ namespace UnityEngine
 		public int fontSize;
 	}
 
-	public enum KeyCode { None, Escape, Home, UpArrow, DownArrow }
+	public enum KeyCode { Escape, Home, UpArrow, DownArrow }
 
 	public static class Input
 	{
@@ -236,7 +236,7 @@ namespace UnityEngine
 		{
 			var folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 			var file = Directory.GetFiles(folder).FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == path);
-			return file == null ? null : new TextAsset { name = path, text = File.ReadAllText(file) };
+			return file == null ? null : new TextAsset { text = File.ReadAllText(file) };
 		}
 	}
 
