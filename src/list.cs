@@ -179,7 +179,7 @@ public class list : MonoBehaviour
 			if (j < 10) {
 				GM.noscroll = 1;
 			}
-			if ((int)(selected[i + 1]) == -1) {
+			if ((int)(selected[i]) == -1) {
 				GM.donescroll = 1;
 			}
 		}
@@ -305,9 +305,8 @@ public class list : MonoBehaviour
 				// below then needs real content.
 				test4 = test4 + " ";
 				if (test4.Length > 2) {		// check for data
-					// Splits on the first character of "<br>", so only the text before the first
-					// '<' is kept.
-					testx = test4.Split("<br>"[0]);
+					// Splits on "<br>", so the text before the first break is kept.
+					testx = test4.Split(new string[] {"<br>"}, StringSplitOptions.None);
 					json.Description = testx[0];
 					json.Description = json.Description.Replace ("<b>", "");
 					json.Description = json.Description.Replace ("</b>", " ");

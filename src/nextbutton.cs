@@ -47,8 +47,8 @@ public class nextbutton : MonoBehaviour
 	public virtual void  Update()
 	{
 		
-		// Per-screen item totals override GM.maxwines; level 12 adds 2 to the favourite count.
-		max = GM.maxwines;
+		// Per-screen item totals override GM.maxwines + 2; level 12 adds 2 to the favourite count.
+		max = GM.maxwines + 2;
 		if (GM.level == 6) {
 			max = 16;
 		}

@@ -30,6 +30,7 @@ public class SceneTests
 		Assert.Equal(10, rows.Length);
 		Assert.Equal("Caymus Cabernet Sauvignon 2012 | Cabernet Sauvignon", rows[0]);
 		Assert.Equal("Penfolds Koonunga Hill Shiraz 2013 | Syrah/Shiraz", App.Labels(App.Do("tap nextbutton"))[0]);
+		Assert.Equal("La Fiera Pinot Grigio 2016 | Pinot Grigio", App.Labels(App.Do("tap nextbutton")).Last());
 		Assert.Equal(rows[0], App.Labels(App.Do("tap backtotop"))[0]);
 		Assert.Equal("Domaine Serene Evenstad Reserve Pinot Noir 2012", App.Labels(App.Do("tap border 3"))[0]);
 		Assert.Equal(2, GM.level);
@@ -40,8 +41,8 @@ public class SceneTests
 	{
 		App.Start();
 		var page = App.Do("tap labels 0", "tap border 2");
-		// The service's description, up to its first tag.
-		Assert.Equal(new[] { "Silver Oak Alexander Valley Cabernet Sauvignon 2011", "Cabernet Sauvignon", "Red Wine", "Appelation: Alexander Valley", "Region: California", "Vineyard: Silver Oak", "Price: $75", "Highest rating: 92", "Ripe cassis and " }, App.Labels(page));
+		// The service's description, up to its first break, with the tags cleaned.
+		Assert.Equal(new[] { "Silver Oak Alexander Valley Cabernet Sauvignon 2011", "Cabernet Sauvignon", "Red Wine", "Appelation: Alexander Valley", "Region: California", "Vineyard: Silver Oak", "Price: $75", "Highest rating: 92", "Ripe cassis and cedar  with sweet spice." }, App.Labels(page));
 		Assert.Contains("bottle picture http://cache.wine.com/labels/128003l.jpg", page);
 		Assert.DoesNotContain("bottle2", page);
 	}
@@ -51,7 +52,7 @@ public class SceneTests
 	{
 		App.Start();
 		Assert.Contains("Highest rating: n/a", App.Labels(App.Do("tap labels 0", "tap nextbutton", "tap border 4")));
-		var page = App.Labels(App.Do("tap backbutton", "tap nextbutton", "tap border 8"));
+		var page = App.Labels(App.Do("tap backbutton", "tap nextbutton", "tap border 6"));
 		Assert.Equal("Salvatore Principe Prosecco 2012", page[0]);
 		Assert.Contains("Appelation: ", page);
 		Assert.Contains("Region: ", page);
@@ -168,6 +169,9 @@ public class SceneTests
 		Assert.Equal(4, App.Labels(found).Length);
 		Assert.Equal(3, GM.level);
 		Assert.DoesNotContain("\nerror ", found);
+		App.Start();
+		Assert.True(App.OnScreen(App.Do("tap text", "type in"), "nextbutton"));
+		Assert.Equal("La Fiera Pinot Grigio 2016 | Pinot Grigio", App.Labels(App.Do("tap nextbutton")).Last());
 		App.Start();
 		Assert.Equal("Penfolds Grange 2008", App.Labels(App.Do("tap text", "type GRANGE"))[0]);
 		Assert.Equal(2, GM.level);
