@@ -45,11 +45,14 @@ public class bottle : MonoBehaviour
 		if (shown == 0)
 		{
 			type=0;
+			shown = 1;
 			yield return imageURLWWW;
+			// The texture is read once; each read of WWW.texture makes a new one.
+			Texture2D texture = imageURLWWW.texture;
 		
 			// A failed download, or a picture 8 pixels wide or less, sets type 1, which is what
 			// makes bottle2 show itself.
-			if (imageURLWWW.error == null && imageURLWWW.texture.width > 8)
+			if (imageURLWWW.error == null && texture.width > 8)
 			{
 				
 				float bvar;
@@ -57,12 +60,12 @@ public class bottle : MonoBehaviour
 				bvar = localpx;
 				transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
 			
-			if (imageURLWWW.texture != null)
+			if (texture != null)
 			{
 				Sprite sprite = new Sprite();
 
 				// The sprite pivot is the bottom-left corner.
-				sprite = Sprite.Create(imageURLWWW.texture, new Rect(0,0, imageURLWWW.texture.width, imageURLWWW.texture.height), new Vector2(0,0));
+				sprite = Sprite.Create(texture, new Rect(0,0, texture.width, texture.height), new Vector2(0,0));
 				// Type 0 uses scale 0.6. Other types use 1.1 and shift 0.8 units left.
 				if (json.bottle_type==0)
 				{
@@ -83,8 +86,6 @@ public class bottle : MonoBehaviour
 			{
 				type=1;
 			}
-			
-			shown = 1;
 			}
 		}
 		

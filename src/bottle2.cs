@@ -21,8 +21,8 @@ public class bottle2 : MonoBehaviour
 	void Start()
 	{
 		localpx = transform.localPosition.x ;
-		animator.speed = 0;
 		animator = GetComponent("Animator") as Animator;
+		animator.speed = 0;
 	}
 	
 	

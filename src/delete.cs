@@ -28,9 +28,9 @@ public class delete : MonoBehaviour
 		{
 			GUI.depth = 0;
 		
-			// The scale factor is whole screen heights of 417 pixels, truncated. For example, 834
-			// pixels gives 2 and 1000 pixels also gives 2.
-			offset = (int)(screenhoffset/(heightoffset*1.0F));
+			// The scale factor is whole screen heights of 417 pixels, truncated, and at least 1. For
+			// example, 834 pixels gives 2, 1000 pixels also gives 2, and 300 pixels gives 1.
+			offset = Mathf.Max(1, (int)(screenhoffset/(heightoffset*1.0F)));
 		
 			customGuiStyle.fontSize = Mathf.RoundToInt( (fontsize*offset));
 			customButton.fontSize = Mathf.RoundToInt( (fontsize*offset));

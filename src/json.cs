@@ -287,24 +287,23 @@ public class json : MonoBehaviour {
 		temp11=null;
 		string[] temps=null;
 		string[] temps2=null;
-		// Holds at most 60 distinct varieties; a 61st new id overflows the array.
-		int[] seen=new int[60];
+		int[] seen=new int[4000];
 	
 		TextAsset asset = (TextAsset)Resources.Load("wine");
         var text = asset.text;
-		temps2 = text.Split ("\n"[0]);
-		for(i=0;i!=60;i+=1)	seen[i]=-1;
+		temps2 = text.Split (new char[] {'\n'}, StringSplitOptions.RemoveEmptyEntries);
+		for(i=0;i!=4000;i+=1)	seen[i]=-1;
 		
 	
 		System.IO.TextWriter w1 = new System.IO.StreamWriter("varieties.txt");
 		val=0;
 		goodpic=0;		
-		for(i=0;i!=GM.maxwines;i+=1)
+		for(i=0;i!=temps2.Length;i+=1)
 		{
 			temps = temps2[i].Split ("^"[0]);						
 			flag2=0;
 			t1=0;
-			for(t1=0;t1!=60;t1+=1){
+			for(t1=0;t1!=4000;t1+=1){
 				if(seen[t1]==Int32.Parse(temps[1])) flag2=1;
 			}
 			if(flag2==0){
@@ -337,14 +336,14 @@ public class json : MonoBehaviour {
 	
 		TextAsset asset = (TextAsset)Resources.Load("wine");
         var text = asset.text;
-		temps2 = text.Split ("\n"[0]);
+		temps2 = text.Split (new char[] {'\n'}, StringSplitOptions.RemoveEmptyEntries);
 		for(i=0;i!=4000;i+=1)	seen[i]=-1;
 		
 	
 		System.IO.TextWriter w1 = new System.IO.StreamWriter("vineyards.txt");
 		val=0;
 		goodpic=0;		
-		for(i=0;i!=GM.maxwines;i+=1)
+		for(i=0;i!=temps2.Length;i+=1)
 		{
 			temps = temps2[i].Split ("^"[0]);						
 			flag2=0;
@@ -384,14 +383,14 @@ public class json : MonoBehaviour {
 	
 		TextAsset asset = (TextAsset)Resources.Load("wine");
         var text = asset.text;
-		temps2 = text.Split ("\n"[0]);
+		temps2 = text.Split (new char[] {'\n'}, StringSplitOptions.RemoveEmptyEntries);
 		for(i=0;i!=4000;i+=1)	seen[i]=-1;
 		
 	
 		System.IO.TextWriter w1 = new System.IO.StreamWriter("regions.txt");
 		val=0;
 		goodpic=0;		
-		for(i=0;i!=GM.maxwines;i+=1)
+		for(i=0;i!=temps2.Length;i+=1)
 		{
 			temps = temps2[i].Split ("^"[0]);						
 			flag2=0;
@@ -440,14 +439,14 @@ public class json : MonoBehaviour {
 	
 		TextAsset asset = (TextAsset)Resources.Load("wine");
         var text = asset.text;
-		temps2 = text.Split ("\n"[0]);
+		temps2 = text.Split (new char[] {'\n'}, StringSplitOptions.RemoveEmptyEntries);
 		for(i=0;i!=4000;i+=1)	seen[i]=-1;
 		
 	
 		System.IO.TextWriter w1 = new System.IO.StreamWriter("vintage.txt");
 		val=0;
 		goodpic=0;		
-		for(i=0;i!=GM.maxwines;i+=1)
+		for(i=0;i!=temps2.Length;i+=1)
 		{
 			temps = temps2[i].Split ("^"[0]);	
 			temps3 = temps[0].Split (" "[0]);		
@@ -491,14 +490,14 @@ public class json : MonoBehaviour {
 		
 		TextAsset asset = (TextAsset)Resources.Load("wine");
         var text = asset.text;
-		temps2 = text.Split ("\n"[0]);
+		temps2 = text.Split (new char[] {'\n'}, StringSplitOptions.RemoveEmptyEntries);
 		for(i=0;i!=4000;i+=1)	seen[i]=-1;
 		
 	
 		System.IO.TextWriter w1 = new System.IO.StreamWriter("rating.txt");
 		val=0;
 		goodpic=0;		
-		for(i=0;i!=GM.maxwines;i+=1)
+		for(i=0;i!=temps2.Length;i+=1)
 		{
 			temps = temps2[i].Split ("^"[0]);						
 			flag2=0;
@@ -521,7 +520,8 @@ public class json : MonoBehaviour {
 		
 	public void Start ()
 	{
-		// Sets the record count that every writer here uses as its loop bound.
+		// Sets the record count that GetWine uses as its loop bound; the other writers here read every
+		// line of wine.txt.
 		GM.maxwines=24;		
 	}
 	 

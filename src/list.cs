@@ -545,6 +545,7 @@ public class list : MonoBehaviour
 			if (tested == 0) {		// error no matches show and return
 				selectionfinal = -1;
 				GM.level = 2;		// bypass sell
+				bottle.show = 1;
 			}
 			else {
 				testit();
@@ -589,6 +590,7 @@ public class list : MonoBehaviour
 			if (tested == 0) {		// error no matches show and return
 				selectionfinal = -1;
 				GM.level = 2;		// bypass sell
+				bottle.show = 1;
 			}
 			else {
 				testit();
@@ -709,6 +711,7 @@ public class list : MonoBehaviour
 			if (tested == 0) {		// error no matches show and return
 				selectionfinal = -1;
 				GM.level = 2;		// bypass sell
+				bottle.show = 1;
 			}
 			else {
 				testit();
@@ -763,6 +766,7 @@ public class list : MonoBehaviour
 			if (tested == 0) {		// error no matches show and return
 				selectionfinal = -1;
 				GM.level = 2;		// bypass sell
+				bottle.show = 1;
 			}
 			else {
 				testit();
@@ -807,6 +811,7 @@ public class list : MonoBehaviour
 			if (tested == 0) {		// error no matches show and return
 				selectionfinal = -1;
 				GM.level = 2;		// bypass sell
+				bottle.show = 1;
 			}
 			else {
 				testit();

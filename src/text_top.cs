@@ -19,10 +19,9 @@ public class text_top : MonoBehaviour
 	
 	public virtual void  Start()
 	{
-		// Sets speed on the animator assigned in the inspector before re-fetching it, so that
-		// field must already be set.
-		animator.speed = 0; //# as single
+		// Fetches the object's own animator, then stops its playback.
 		animator = (Animator) GetComponent("Animator");
+		animator.speed = 0; //# as single
 		localpx = transform.localPosition.x;
 		
 		var

@@ -20,6 +20,17 @@ public class SceneTests
 			Assert.Equal(headers[type], GM.topmessagetype);
 			if (levels[type] != 0) Assert.Contains("header frame " + headers[type], screen);
 		}
+		// With no animator set in the inspector, the header and the style picture find their own.
+		App.Start();
+		Player.build = () => {
+			Program.Build();
+			foreach (var o in Player.objects) o.components.ForEach(c => c.GetType().GetField("animator")?.SetValue(c, null));
+		};
+		Player.Load();
+		Program.Frames(10);
+		var header = App.Do("tap labels 1");
+		Assert.Contains("header frame 1", header);
+		Assert.DoesNotContain("\nerror ", header);
 	}
 
 	[Fact]
@@ -40,7 +51,17 @@ public class SceneTests
 	public void WinePageShowsFieldsDescriptionAndPicture()
 	{
 		App.Start();
-		var page = App.Do("tap labels 0", "tap border 2");
+		App.Do("tap labels 0");
+		// Of the picture loads started while the first is downloading, only that one sets the sprite.
+		var renderer = Player.objects.Find(o => o.name == "bottle").components.OfType<SpriteRenderer>().First();
+		var sprites = new System.Collections.Generic.HashSet<Sprite>();
+		Player.Send(Player.objects.Find(o => o.components.OfType<border>().Any(b => b.type == 2)), "OnMouseDown");
+		for (int i = 0; i != 11; i++) {
+			Player.Frame();
+			if (renderer.sprite != null) sprites.Add(renderer.sprite);
+		}
+		Assert.Single(sprites);
+		var page = Program.Show();
 		// The service's description, up to its first break, with the tags cleaned.
 		Assert.Equal(new[] { "Silver Oak Alexander Valley Cabernet Sauvignon 2011", "Cabernet Sauvignon", "Red Wine", "Appelation: Alexander Valley", "Region: California", "Vineyard: Silver Oak", "Price: $75", "Highest rating: 92", "Ripe cassis and cedar  with sweet spice." }, App.Labels(page));
 		Assert.Contains("bottle picture http://cache.wine.com/labels/128003l.jpg", page);
@@ -239,6 +260,15 @@ public class SceneTests
 		Assert.Empty(App.Labels(App.Do("tap delete 1", "click Yes")));
 		// No empty favourite is offered on a page that found nothing.
 		Assert.False(App.OnScreen(App.Do("tap text", "type zinfandel"), "favs"));
+		// A screen under 417 pixels high keeps the dialog at its design size.
+		Player.build = () => {
+			Program.Build();
+			Screen.height = 300;
+		};
+		Player.Load();
+		Program.Frames(10);
+		App.Do("tap favs", "tap delete 1");
+		Assert.Equal(13, Player.objects.SelectMany(o => o.components).OfType<delete>().First().customGuiStyle.fontSize);
 	}
 
 	[Fact]

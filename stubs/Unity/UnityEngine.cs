@@ -194,6 +194,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 	}
 
 	/// <summary>
