@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Shown only on the top-level screen (GM.level 0 or below); on any deeper screen it is parked
@@ -17,29 +16,20 @@ public class logo : UnityEngine.MonoBehaviour
 	{
 		localpx = transform.localPosition.x;
 		
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 	}
 	
 	public virtual void  Update()
 	{
 		if (GM.level > 0) {
-			var
-			x = (-1000);
 			var lPosition = transform.localPosition;
-			var
-			_0 = (lPosition.x = x);
+			lPosition.x = -1000;
 			transform.localPosition = lPosition;
 		} else {
-			var
-			x = localpx;
 			var lPosition = transform.localPosition;
-			var
-			_0 = (lPosition.x = RuntimeServices.UnboxSingle(x));
+			lPosition.x = (float)localpx;
 			transform.localPosition = lPosition;
 		}
 	}

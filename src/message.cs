@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System;
 
@@ -23,11 +22,8 @@ public class message : MonoBehaviour
 		guiText.fontSize = Mathf.RoundToInt(9 * Screen.height / 400f);
 		localpx = transform.localPosition.x;
 		
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 		guiText.text = string.Empty;
 		tests1 = string.Empty;
@@ -36,11 +32,8 @@ public class message : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		var
-		x = localpx;
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = RuntimeServices.UnboxSingle(x));
+		lPosition.x = (float)localpx;
 		transform.localPosition = lPosition;
 	}
 }

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -14,26 +13,19 @@ public class mike : MonoBehaviour
 	{
 		localpx = transform.localPosition.x;
 		
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 	}
 	
 	public virtual void  Update()
 	{
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 		if (GM.level == 0) {
-			object px = localpx;
 			lPosition = transform.localPosition;
-			_0 = (lPosition.x = RuntimeServices.UnboxSingle(px));
+			lPosition.x = (float)localpx;
 			transform.localPosition = lPosition;
 		}
 	}

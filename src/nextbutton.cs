@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -35,11 +34,8 @@ public class nextbutton : MonoBehaviour
 	{
 		localpx = transform.localPosition.x;
 		
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 		mousetimer = 0;
 	}
@@ -102,29 +98,24 @@ public class nextbutton : MonoBehaviour
 		}
 			
 		
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 		if (GM.level != 0 && GM.level != 4 && GM.level != 10 && GM.level != 22 && GM.noscroll == 0 && GM.donescroll == 0) {
-			object px = localpx;
 			lPosition = transform.localPosition;
-			_0 = (lPosition.x = RuntimeServices.UnboxSingle(px));
+			lPosition.x = (float)localpx;
 			transform.localPosition = lPosition;
 		}
 		// On line screens the button only shows when there are more than 15 lines, overriding the
 		// general rule above.
 		if (GM.level == 2 || GM.level == 14 || GM.level == 13) {
 			if (GM.numlines > 15) {
-				object px = localpx;
 				lPosition = transform.localPosition;
-				_0 = (lPosition.x = RuntimeServices.UnboxSingle(px));
+				lPosition.x = (float)localpx;
 				transform.localPosition = lPosition;
 			} else {
 				lPosition = transform.localPosition;
-				_0 = (lPosition.x = x);
+				lPosition.x = -1000;
 				transform.localPosition = lPosition;
 			}
 		}

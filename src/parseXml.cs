@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 /// <summary>
@@ -8,18 +7,15 @@ using UnityScript.Lang;
 [System.Serializable]
 public class parseXml
 {
-	public string xml; //# as string
-	public Array data; //# as Array
-	public int rockets; //# as int
+	public string xml;
+	public Array data;
+	public int rockets;
 	
 	public parseXml(string xm, bool cleanup)
 	{
 		
-		string
-		tmp = (string.Empty);
 		// The stored text is always the input unchanged, with or without cleanup.
-		tmp = xm;
-		this.xml = System.Convert.ToString(tmp);
+		this.xml = xm;
 	}
 
 	/// <summary>
@@ -28,14 +24,13 @@ public class parseXml
 	public 	virtual  int count(string tag)
 	{
 		var
-		array = xml.Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("<", tag), ">")}, System.StringSplitOptions.None);
+		array = xml.Split(new []{"<" + tag + ">"}, System.StringSplitOptions.None);
 		var
 		array2 = new Array();
-		var i = 1;
-		for (var length = Extensions.get_length(((System.Array)(array))); i < length; i++) {
+		for (var i = 1; i < array.Length; i++) {
 			var
-			array3 = array[1].Split(new [] {RuntimeServices.op_Addition(RuntimeServices.op_Addition("</", tag), ">")}, System.StringSplitOptions.None);
-			array2.Push(((object)array3[0]));
+			array3 = array[1].Split(new [] {"</" + tag + ">"}, System.StringSplitOptions.None);
+			array2.Push(array3[0]);
 		}
 		return array2.length;
 	}
@@ -47,15 +42,14 @@ public class parseXml
 	public 	virtual  object tagContent(string tag, int index)
 	{
 		var
-		array = xml.Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("<", tag), ">")}, System.StringSplitOptions.None);
+		array = xml.Split(new []{"<" + tag + ">"}, System.StringSplitOptions.None);
 		var
 		array2 = new Array();
-		var i = 1;
 		// Piece 0 is the text before the first tag, so pieces start at 1.
-		for (var length = Extensions.get_length(((System.Array)(array))); i < length; i++) {
+		for (var i = 1; i < array.Length; i++) {
 			var
-			array3 = array[i].Split(new [] {RuntimeServices.op_Addition(RuntimeServices.op_Addition("</", tag), ">")}, System.StringSplitOptions.None); //# as string[]
-			array2.Push(((object)array3[0]));
+			array3 = array[i].Split(new [] {"</" + tag + ">"}, System.StringSplitOptions.None);
+			array2.Push(array3[0]);
 		}
 		return array2[index];
 	}
@@ -67,27 +61,21 @@ public class parseXml
 	public virtual string getChildOf(string tag, int index, string child, int counter)
 	{
 		var
-		array = xml.Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("<", tag), ">")}, System.StringSplitOptions.None);
+		array = xml.Split(new []{"<" + tag + ">"}, System.StringSplitOptions.None);
 		var
 		array2 = new Array();
-		for (var i = 1; i < Extensions.get_length(((System.Array)(array))); i++) {
+		for (var i = 1; i < array.Length; i++) {
 			var
-			array3 = array[counter + 1].Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("</", tag), ">")}, System.StringSplitOptions.None);
-			array2.Push(((object)array3[0]));
+			array3 = array[counter + 1].Split(new []{"</" + tag + ">"}, System.StringSplitOptions.None);
+			array2.Push(array3[0]);
 		}
 
 		var
-		_ = array2[index];
-		if (!(_ is string))
-			_ = RuntimeServices.Coerce((object)_, typeof(string));
+		text = (string)array2[index];
 		var
-		text = (string)_;
+		array4 = text.Split(new []{"<" + child + ">"}, System.StringSplitOptions.None);
 		var
-		array4 = text.Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("<", child), ">")}, System.StringSplitOptions.None);
-		var
-		array5 = array4[1].Split(new []{RuntimeServices.op_Addition(RuntimeServices.op_Addition("</", child), ">")}, System.StringSplitOptions.None);
-		var
-		text2 = (array5[0]);
-		return text2;
+		array5 = array4[1].Split(new []{"</" + child + ">"}, System.StringSplitOptions.None);
+		return array5[0];
 	}
 }

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -33,11 +32,8 @@ public class prevbutton : MonoBehaviour
 	{
 		localpx = transform.localPosition.x;
 		
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 	}
 	
@@ -70,28 +66,23 @@ public class prevbutton : MonoBehaviour
 		}
 			
 		
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 		// Hidden at scrollval 0 since there is nothing earlier to show.
 		if (GM.level != 0 && GM.level != 4 && GM.level != 10 && GM.noscroll == 0 && GM.scrollval != 0) {
-			object px = localpx;
 			lPosition = transform.localPosition;
-			_0 = (lPosition.x = RuntimeServices.UnboxSingle(px));
+			lPosition.x = (float)localpx;
 			transform.localPosition = lPosition;
 		}
 		if (GM.level == 2 || GM.level == 14 || GM.level == 13) {
 			if (GM.numlines > 15) {
-				object px = localpx;
 				lPosition = transform.localPosition;
-				_0 = (lPosition.x = RuntimeServices.UnboxSingle(px));
+				lPosition.x = (float)localpx;
 				transform.localPosition = lPosition;
 			} else {
 				lPosition = transform.localPosition;
-				_0 = (lPosition.x = x);
+				lPosition.x = -1000;
 				transform.localPosition = lPosition;
 			}
 		}

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -8,10 +7,10 @@ using UnityEngine;
 [System.Serializable]
 public class text : MonoBehaviour
 {
-	public int test; //# as int
-	public int load; //# as int
-	public TouchScreenKeyboard keyboard; //# as TouchScreenKeyboard
-	public string inputText = string.Empty; //# as string
+	public int test;
+	public int load;
+	public TouchScreenKeyboard keyboard;
+	public string inputText = string.Empty;
 	
 	public virtual void  OnMouseDown()
 	{
@@ -34,7 +33,7 @@ public class text : MonoBehaviour
 			keyboard = TouchScreenKeyboard.Open(inputText);
 			test = 2;
 		}
-		if (test == 2 && !RuntimeServices.EqualityOperator(keyboard, null)) {
+		if (test == 2 && keyboard != null) {
 			inputText = keyboard.text;
 			if (keyboard.done) {
 				// Hands the finished text to GM and sets loadval to 3.

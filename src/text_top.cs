@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System;
 
@@ -9,26 +8,23 @@ using System;
 public class text_top : MonoBehaviour
 {
 	[NonSerialized]
-	public static int numcountries = 12; //# as int
+	public static int numcountries = 12;
 	
 	[NonSerialized]
-	public static float count = 1f / numcountries; //# as single
-	public Animator animator; //# as Animator
-	public float numf; //# as single
+	public static float count = 1f / numcountries;
+	public Animator animator;
+	public float numf;
 	public object localpx;
 	
 	public virtual void  Start()
 	{
 		// Fetches the object's own animator, then stops its playback.
 		animator = (Animator) GetComponent("Animator");
-		animator.speed = 0; //# as single
+		animator.speed = 0;
 		localpx = transform.localPosition.x;
 		
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 	}
 	
@@ -39,18 +35,12 @@ public class text_top : MonoBehaviour
 			// just inside the slot.
 			numf = 0.001f + count * GM.topmessagetype;
 			animator.CrossFade(0, 0, 0, numf);
-			var
-			x = localpx;
 			var lPosition = transform.localPosition;
-			var
-			_0 = (lPosition.x = RuntimeServices.UnboxSingle(x));
+			lPosition.x = (float)localpx;
 			transform.localPosition = lPosition;
 		} else {
-			var
-			x = (-1000);
 			var lPosition = transform.localPosition;
-			var
-			_0 = (lPosition.x = x);
+			lPosition.x = -1000;
 			transform.localPosition = lPosition;
 		}
 	}

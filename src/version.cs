@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -15,29 +14,20 @@ public class version : MonoBehaviour
 		guiText.fontSize = Mathf.RoundToInt(10 * Screen.height / 400f);
 		localpx = transform.localPosition.x;
 		
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 	}
 	
 	public virtual void  Update()
 	{
 		if (GM.level == 22) {
-			var
-			x = localpx;
 			var lPosition = transform.localPosition;
-			var
-			_0 = (lPosition.x = RuntimeServices.UnboxSingle(x));
+			lPosition.x = (float)localpx;
 			transform.localPosition = lPosition;
 		} else {
-			var
-			x = (-1000);
 			var lPosition = transform.localPosition;
-			var
-			_0 = (lPosition.x = x);
+			lPosition.x = -1000;
 			transform.localPosition = lPosition;
 		}
 	}

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -13,11 +12,8 @@ public class wine : MonoBehaviour
 	{
 		localpx = transform.localPosition.x;
 		
-		var
-		x = (-1000);
 		var lPosition = transform.localPosition;
-		var
-		_0 = (lPosition.x = x);
+		lPosition.x = -1000;
 		transform.localPosition = lPosition;
 	}
 	
@@ -30,18 +26,12 @@ public class wine : MonoBehaviour
 	public virtual void  Update()
 	{
 		if (GM.level == 22) {
-			var
-			x = localpx;
 			var lPosition = transform.localPosition;
-			var
-			_0 = (lPosition.x = RuntimeServices.UnboxSingle(x));
+			lPosition.x = (float)localpx;
 			transform.localPosition = lPosition;
 		} else {
-			var
-			x = (-1000);
 			var lPosition = transform.localPosition;
-			var
-			_0 = (lPosition.x = x);
+			lPosition.x = -1000;
 			transform.localPosition = lPosition;
 		}
 	}

@@ -1,6 +1,4 @@
-// Part of the plain stand-in of the Unity engine: the UnityScript and Boo runtime helpers that the
-// scripts, compiled from UnityScript, call.
-using System;
+// Part of the plain stand-in of the Unity engine: the UnityScript Array that the scripts call.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -33,21 +31,5 @@ namespace UnityScript.Lang
 		public void Push(object value) { items.Add(value); }
 		public void RemoveAt(int index) { items.RemoveAt(index); }
 		public void Sort() { items.Sort(); }
-	}
-
-	public static class Extensions
-	{
-		public static int get_length(System.Array array) { return array.Length; }
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
-		public static float UnboxSingle(object value) { return Convert.ToSingle(value); }
-		public static object Coerce(object value, Type toType) { return Convert.ChangeType(value, toType); }
-		public static bool EqualityOperator(object lhs, object rhs) { return object.Equals(lhs, rhs); }
 	}
 }
