@@ -156,8 +156,8 @@ public static class Program
 	{
 		var shown = Player.objects.Where(o => o.transform.localPosition.x != -1000).ToList();
 		var screen = "level " + GM.level;
-		if (shown.Any(o => o.name == "text_top")) screen += "   header frame " + (int)(Animation("text_top").normalizedTime * text_top.numcountries);
-		if (shown.Any(o => o.name == "bottle2")) screen += "   bottle2 frame " + (int)(Animation("bottle2").normalizedTime * bottle2.numcountries);
+		if (shown.Any(o => o.name == "text_top")) screen += "   header frame " + (int)(Animation("text_top").normalizedTime * text_top.numframes);
+		if (shown.Any(o => o.name == "bottle2")) screen += "   bottle2 frame " + (int)(Animation("bottle2").normalizedTime * bottle2.numframes);
 		var picture = shown.Where(o => o.name == "bottle").Select(o => o.components.OfType<SpriteRenderer>().First().sprite).FirstOrDefault();
 		if (picture != null) screen += "   bottle picture " + picture.name;
 		screen += "   paddle velocity " + Player.objects.First(o => o.name == "paddle").components.OfType<Rigidbody2D>().First().velocity.y;

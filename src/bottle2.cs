@@ -4,12 +4,12 @@ public class bottle2 : MonoBehaviour
 {
 	
 	
-	static public int numcountries = 6;
+	static public int numframes = 6;
 	/// <summary>
 	/// Each of the 6 styles gets one sixth of the animation. Style 5 starts at 0.001 + 5/6, about
 	/// 0.834.
 	/// </summary>
-	static public float count = 1.0F / numcountries;
+	static public float count = 1.0F / numframes;
 	static public int[] stylelist = new int[]{0,1,5,2,0,4};
 	
 	public float localpx;

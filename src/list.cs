@@ -245,7 +245,7 @@ public class list : MonoBehaviour
 		sorted.length = 0;
 	}
 
-	public virtual void newlevel(object level) {
+	public virtual void newlevel(int level) {
 
 		// Runs only after a box tap. It turns the tapped slot into the chosen key and moves on to
 		// the given level.
@@ -257,7 +257,7 @@ public class list : MonoBehaviour
 			border.selection = -1;
 			tested = 0;
 			GM.oldlevel = GM.level;
-			GM.level = (int)level;
+			GM.level = level;
 			scrollval = GM.scrollval;
 			GM.scrollval = 0;
 		}
@@ -290,17 +290,17 @@ public class list : MonoBehaviour
 			// int.Parse throws if the id field is not numeric.
 			Idi = int.Parse(json.Id);
 			description_url2 = "http://services.wine.com/api/beta2/service.svc/json/catalog?filter=product(" + Idi + ")&apikey=YOUR_API_KEY";
-			WWW lev2 = new WWW(description_url2);
+			WWW www = new WWW(description_url2);
 			// Waits until the request finishes before the reply is read.
-			yield return lev2;
+			yield return www;
 			// 2 means use the bundled description; it becomes 1 only when the online text is
 			// usable.
 			json.bottle_type_show = 2;
-			if (lev2.error == null) {
+			if (www.error == null) {
 				Debug.Log("WWW Ok!b: ");		
-				var landmark = SimpleJSON.JSON.Parse(lev2.text);
-				yield return landmark;
-				test4 = (string)landmark["Products"]["List"][0]["Description"];
+				var data = SimpleJSON.JSON.Parse(www.text);
+				yield return data;
+				test4 = (string)data["Products"]["List"][0]["Description"];
 				// The appended space keeps an empty reply from failing on Length, and the check
 				// below then needs real content.
 				test4 = test4 + " ";

@@ -8,10 +8,10 @@ using System;
 public class text_top : MonoBehaviour
 {
 	[NonSerialized]
-	public static int numcountries = 12;
+	public static int numframes = 12;
 	
 	[NonSerialized]
-	public static float count = 1f / numcountries;
+	public static float count = 1f / numframes;
 	public Animator animator;
 	public float numf;
 	public object localpx;
