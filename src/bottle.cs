@@ -32,10 +32,7 @@ public class bottle : MonoBehaviour
 		// bottle_type 2 keeps the bottle hidden.
 		if (json.bottle_type==2)
 		{
-			float bvar;
-			
-			bvar = -1000;
-			transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
+			transform.localPosition = new Vector3(-1000, transform.localPosition.y, transform.localPosition.z);
 			
 		}else
 		{
@@ -55,17 +52,12 @@ public class bottle : MonoBehaviour
 			if (imageURLWWW.error == null && texture.width > 8)
 			{
 				
-				float bvar;
-		
-				bvar = localpx;
-				transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
+				transform.localPosition = new Vector3(localpx, transform.localPosition.y, transform.localPosition.z);
 			
 			if (texture != null)
 			{
-				Sprite sprite = new Sprite();
-
 				// The sprite pivot is the bottom-left corner.
-				sprite = Sprite.Create(texture, new Rect(0,0, texture.width, texture.height), new Vector2(0,0));
+				Sprite sprite = Sprite.Create(texture, new Rect(0,0, texture.width, texture.height), new Vector2(0,0));
 				// Type 0 uses scale 0.6. Other types use 1.1 and shift 0.8 units left.
 				if (json.bottle_type==0)
 				{
@@ -98,10 +90,7 @@ public class bottle : MonoBehaviour
 		else
 		{
 
-			float bvar;
-			
-			bvar = -1000;
-			transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
+			transform.localPosition = new Vector3(-1000, transform.localPosition.y, transform.localPosition.z);
 			
 		}
 		

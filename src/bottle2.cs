@@ -33,10 +33,7 @@ public class bottle2 : MonoBehaviour
 		if (bottle.type==1)
 		{
 
-			float bvar;
-			
-			bvar = localpx;
-			transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
+			transform.localPosition = new Vector3(localpx, transform.localPosition.y, transform.localPosition.z);
 		
 			// type is offset by 123 to index stylelist, so it must lie in 123 to 128.
 			test = type-123;
@@ -49,10 +46,7 @@ public class bottle2 : MonoBehaviour
 		}else
 		{
 			
-			float bvar;
-			
-			bvar = -1000;
-			transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
+			transform.localPosition = new Vector3(-1000, transform.localPosition.y, transform.localPosition.z);
 
 		}
 
@@ -62,10 +56,7 @@ public class bottle2 : MonoBehaviour
 	void Update ()
 	{
 		
-		float bvar;
-		
-		bvar = -1000;
-		transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
+		transform.localPosition = new Vector3(-1000, transform.localPosition.y, transform.localPosition.z);
 			
 		if (bottle.show == 2)
 		showbottle();

@@ -134,16 +134,10 @@ public class delete : MonoBehaviour
 
 		if (show == 1)
 		{
-			float bvar;
-		
-			bvar = (float)localpx;
-			transform.localPosition = new Vector3((bvar), transform.localPosition.y, transform.localPosition.z);
+			transform.localPosition = new Vector3((float)localpx, transform.localPosition.y, transform.localPosition.z);
 		}else
 		{
-			float bvar;
-			
-			bvar = -1000;
-			transform.localPosition = new Vector3(bvar, transform.localPosition.y, transform.localPosition.z);
+			transform.localPosition = new Vector3(-1000, transform.localPosition.y, transform.localPosition.z);
 		}
 		
 		
